@@ -1,0 +1,148 @@
+using UnityEngine;
+using UnityStandardAssets.CrossPlatformInput;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Electric power-up: follows the player, drains its timer bar, and turns enemies green and
+/// collects coins while Jump is held.
+/// </summary>
+public class SimulateElectricity : MonoBehaviour 
+{
+	private ParticleSystem partcleSystem;
+    private CapsuleCollider boxCollider;
+    private MainPlayerAttack mainPlayerAttack;
+    private AudioSource audioSource;
+
+
+    // fire timer
+    private float electricityTime = 0.055f;
+
+    // FireImage Object
+    public Image fireImage;
+    LevelManager levelManager;
+
+    public AudioSource coinAudio;
+
+    // Use this for initialization
+    void Start()
+    {
+        // Particle System fire
+        partcleSystem = GetComponent<ParticleSystem>();
+        mainPlayerAttack = FindObjectOfType<MainPlayerAttack>();
+        audioSource = GetComponent<AudioSource>();
+        partcleSystem.Stop();
+        // Box Collider
+        boxCollider = GetComponent<CapsuleCollider>();
+        boxCollider.enabled = false;
+
+        levelManager = FindObjectOfType<LevelManager>();
+        // Start runs once per object, so this counts only the first activation.
+        levelManager.TotalSpecialFishEaten();
+
+        // Change scale of fire
+        transform.localScale = new Vector3(4 + levelManager.playerIncreaseElectricity, 3 + levelManager.playerIncreaseElectricity, 7 + levelManager.playerIncreaseElectricity);
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+        transform.position = mainPlayerAttack.transform.position;
+        transform.rotation = mainPlayerAttack.transform.rotation;
+
+        
+
+
+        // Weaker for electricity more stronger for fire
+        fireImage.fillAmount -= (electricityTime + levelManager.playerIncreaseElectricityTime) * Time.deltaTime;
+
+        // Set Fire count to zero then ...
+        if (fireImage.fillAmount == 0)
+        {
+            // back fires count to full
+            fireImage.fillAmount = 1;
+            // turn off fires, set fire to inactive
+
+            // Set Box back to Non
+            mainPlayerAttack.BoxNon();
+
+            // Lets ScoreKeeper spawn special fish again once the power-up ends.
+            mainPlayerAttack.disableSpecialFish = false;
+
+            fireImage.gameObject.SetActive(false);
+            boxCollider.enabled = false;
+            mainPlayerAttack.isSpecialActive = false;
+            mainPlayerAttack.BackToIdle();
+            gameObject.SetActive(false);
+        }
+
+        if (CrossPlatformInputManager.GetButtonDown("Jump"))
+        {
+            mainPlayerAttack.SpecialAttack();
+            partcleSystem.Play();
+            boxCollider.enabled = true;
+
+            mainPlayerAttack.Box();
+
+            // Play audio
+            audioSource.Play();
+
+        }
+
+        if (CrossPlatformInputManager.GetButtonUp("Jump"))
+        {
+            // Guards against the player object having been destroyed before Jump is released.
+            if(mainPlayerAttack)
+            {
+                mainPlayerAttack.BackToIdle();
+                partcleSystem.Stop();
+                boxCollider.enabled = false;
+
+                mainPlayerAttack.BoxNon();
+
+                audioSource.Stop();
+            }
+            
+        }
+    }
+
+    public void TurnOnFire()
+    {
+        fireImage.gameObject.SetActive(true);
+    }
+
+    public void TurnOffElectricity()
+    {
+        mainPlayerAttack.BackToIdle();
+        partcleSystem.Stop();
+        boxCollider.enabled = false;
+
+        mainPlayerAttack.BoxNon();
+
+        audioSource.Stop();
+    }
+
+    private void OnTriggerStay(Collider col)
+    {
+        EnemyAttack enemyAttack = col.gameObject.GetComponent<EnemyAttack>(); 
+        Rotator coin = col.gameObject.GetComponent<Rotator>();
+
+        
+        if (enemyAttack)
+        {
+            enemyAttack.Green();
+
+        }
+
+        if (coin)
+        {
+            mainPlayerAttack.UpdateCoins();
+            coin.transform.localScale -= new Vector3(0.1f, 0.1f, 0.1f);
+            // The short delay lets the shrink show before the coin is removed.
+            Destroy(coin.gameObject, 0.1f);
+            coinAudio.Play();
+        }
+    }
+}
