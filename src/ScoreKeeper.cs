@@ -367,6 +367,7 @@ public class ScoreKeeper : MonoBehaviour
     }
     public void AllowToBite()
     {
+        allowBite = true;
     }
     public void startGame()
     {

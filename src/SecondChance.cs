@@ -93,9 +93,11 @@ public class SecondChance : MonoBehaviour
 
     public void HoldBackgroundFishAppropriately()
     {
+        backSpawner.StopCoroutine("Spawnfish");
     }
 
     public void ReleaseBackgroundFishAppropriately()
     {
+        backSpawner.StartCoroutine("Spawnfish");
     }
 }
