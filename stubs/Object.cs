@@ -12,7 +12,14 @@ namespace UnityEngine
         static int count;
         internal readonly int id = ++count;
         internal bool destroyed;
-        public string name;
+        string objectName;
+
+        // A component has its object's name.
+        public string name
+        {
+            get => this is Component c ? c.gameObject.name : objectName;
+            set => objectName = value;
+        }
 
         // Like the engine's objects, one that is null or destroyed counts as false.
         public static implicit operator bool(Object obj) => obj is not null && !obj.destroyed;
