@@ -6,8 +6,8 @@ using UnityEngine.UI;
 
 public static class Scenes
 {
-    // The fish of ScoreKeeper.fishes 0-24, smallest first; 25-29 are coins.
-    static readonly int[] sizes = { 5, 15, 30, 50, 75, 100, 130, 160, 190, 220, 250, 280, 310, 340, 370, 400, 430, 460, 490, 520, 550, 570, 590, 650, 690 };
+    // The fish of ScoreKeeper.fishes 0-24, smallest first; 25-29 are coins. The player starts at 10.
+    static readonly int[] sizes = { 4, 6, 8, 10, 20, 40, 70, 100, 130, 160, 190, 220, 250, 280, 310, 340, 380, 420, 460, 500, 540, 560, 590, 650, 690 };
 
     public static void Register()
     {
@@ -42,7 +42,7 @@ public static class Scenes
         player.transform.position = new Vector3(-400, 400, 107);
         player.transform.localScale = new Vector3(9, 18, 9);
         player.AddComponent<Rigidbody>();
-        player.AddComponent<BoxCollider>().size = new Vector3(10, 5, 10);
+        player.AddComponent<BoxCollider>().size = new Vector3(10, 10, 10);
         player.AddComponent<Animator>();
         player.AddComponent<AudioSource>();
         player.AddComponent<MovePlayer>();
@@ -62,9 +62,10 @@ public static class Scenes
         attack.mobileButtons.Name = "Vertical";
         attack.highestScoreImage = highestScore;
         attack.wahAudioSource = Add<AudioSource>("Wah");
-        attack.fishesImage = sizes.Skip(1).Select((size, i) =>
+        // An icon for each fish bigger than the player at the start.
+        attack.fishesImage = sizes.Skip(4).Select((size, i) =>
         {
-            var icon = Add<FishIsEnabled>("FishIcon" + (i + 1));
+            var icon = Add<FishIsEnabled>("FishIcon" + i);
             icon.size = size;
             icon.gameObject.AddComponent<RawImage>().texture = new Texture();
             return icon.gameObject;

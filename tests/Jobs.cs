@@ -110,13 +110,13 @@ public class Jobs
     {
         Load();
         int eaten = Pref("TotalFishEaten");
-        player.size = 12;
+        player.size = 16;
         player.healthImage.fillAmount = 0.5f;
         var fish = Touch(scoreKeeper.fishes[0]);
         Assert.Equal("Pts 10", Get<Text>("ScoreText").text);
-        Assert.Equal(16, player.size);
-        Assert.Equal(16, player.playerSize.value);
-        Assert.Equal("2%", Get<Text>("SizePercentage").text);
+        Assert.Equal(20, player.size);
+        Assert.Equal(20, player.playerSize.value);
+        Assert.Equal("3%", Get<Text>("SizePercentage").text);
         Assert.Equal(0.8f, player.healthImage.fillAmount, 2);
         Assert.Equal("10", Get<Text>("PointsFadeIn").text);
         Assert.Contains("Attack", player.GetComponent<Animator>().got);
@@ -151,7 +151,7 @@ public class Jobs
         Assert.Equal(x, ground.position.x);
         var after = Object.FindObjectsOfType<EnemyAttack>().Except(before).ToList();
         Assert.NotEmpty(after);
-        Assert.All(after, f => Assert.Equal(5, f.size));
+        Assert.All(after, f => Assert.Equal(4, f.size));
     }
 
     [Fact]
@@ -360,10 +360,10 @@ public class Jobs
         Load("Demo_Level_02", false);
         Send("SecondChance", "StartDemoFish");
         Run(5);
-        Assert.All(Object.FindObjectsOfType<EnemyAttack>(), f => Assert.Equal(5, f.size));
+        Assert.All(Object.FindObjectsOfType<EnemyAttack>(), f => Assert.Equal(4, f.size));
         for (int i = 0; i < 3; i++) Send("SecondChance", "StartEnemyDemoFish");
         Run(10);
-        Assert.Contains(Object.FindObjectsOfType<EnemyAttack>(), f => f.size > 5);
+        Assert.Contains(Object.FindObjectsOfType<EnemyAttack>(), f => f.size > 4);
         Touch(scoreKeeper.fishes[24]);
         Touch(scoreKeeper.fishes[0]);
         Assert.True(player.gameObject.activeSelf);
