@@ -171,8 +171,8 @@ public class MainPlayerAttack : MonoBehaviour {
 							{
 								// The drain is per frame, not per second. With 0.12 and a level
 								// bonus of 0, a frame removes about 0.002, so a full bar lasts
-								// about 500 frames.
-								healthImage.fillAmount -= (playerHealth + levelManager.playerHealth) * 0.0166f;
+								// about 500 frames. It stops while the game is paused.
+								healthImage.fillAmount -= (playerHealth + levelManager.playerHealth) * 0.0166f * Time.timeScale;
 
 							}
 						}

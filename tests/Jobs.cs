@@ -296,10 +296,11 @@ public class Jobs
         Assert.True(Get<AudioSource>("MainSong").paused);
         int fish = Object.FindObjectsOfType<EnemyAttack>().Length;
         var ground = GameObject.Find("Ground1").transform;
-        float x = ground.position.x;
-        Run(2);
+        float x = ground.position.x, health = player.healthImage.fillAmount;
+        Run(10);
         Assert.Equal(fish, Object.FindObjectsOfType<EnemyAttack>().Length);
         Assert.Equal(x, ground.position.x);
+        Assert.Equal(health, player.healthImage.fillAmount);
         Send("ScoreKeeper", "UnPause");
         Assert.Equal(1, Time.timeScale);
         Assert.False(scoreKeeper.PauseUI.activeSelf);
