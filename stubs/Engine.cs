@@ -17,7 +17,7 @@ namespace UnityEngine
         internal static double time;
         internal static bool loading;
         internal static readonly List<GameObject> objects = new List<GameObject>();
-        internal static readonly List<(Object obj, float at)> doomed = new List<(Object, float)>();
+        internal static readonly List<(Object obj, double at)> doomed = new List<(Object, double)>();
         internal static readonly List<AsyncOperation> loads = new List<AsyncOperation>();
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
@@ -65,7 +65,7 @@ namespace UnityEngine
                 foreach (var r in b.routines.ToList())
                     if (b.routines.Contains(r) && r.frame < Time.frameCount && r.wakeAt <= time) b.Step(r);
             foreach (var b in live.Where(b => b.started && b.isActiveAndEnabled)) Call(b, "LateUpdate");
-            foreach (var d in doomed.Where(d => d.at <= Time.time).ToList())
+            foreach (var d in doomed.Where(d => d.at <= time).ToList())
             {
                 doomed.Remove(d);
                 if (d.obj is GameObject o && objects.Remove(o)) Kill(o);

@@ -41,7 +41,7 @@ namespace UnityEngine
         }
 
         // Takes effect at the end of the frame, or after t seconds of game time.
-        public static void Destroy(Object obj, float t = 0) => Engine.doomed.Add((obj, Time.time + t));
+        public static void Destroy(Object obj, float t = 0) => Engine.doomed.Add((obj, Engine.time + t));
 
         public static T FindObjectOfType<T>() where T : Component => FindObjectsOfType<T>().FirstOrDefault();
 
