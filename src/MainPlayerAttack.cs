@@ -448,6 +448,8 @@ public class MainPlayerAttack : MonoBehaviour {
 		if (myRotator)
 		{
 			UpdateCoins();
+			// Off, so a power-up cannot count the coin again while it waits to be removed.
+			col.enabled = false;
 			GameObject particles = Instantiate(starParticles);
 			particles.transform.position = myRotator.transform.position + starOffset;
 			Destroy(myRotator.gameObject, 0.1f);

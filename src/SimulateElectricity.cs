@@ -37,7 +37,7 @@ public class SimulateElectricity : MonoBehaviour
         boxCollider.enabled = false;
 
         levelManager = FindObjectOfType<LevelManager>();
-        // Start runs once per object, so this counts only the first activation.
+        // Start runs once per object: it counts the first activation, TurnOnFire each later one.
         levelManager.TotalSpecialFishEaten();
 
         // Change scale of fire
@@ -111,6 +111,11 @@ public class SimulateElectricity : MonoBehaviour
     public void TurnOnFire()
     {
         fireImage.gameObject.SetActive(true);
+        // Start has counted the first activation; each later one is counted here.
+        if (levelManager)
+        {
+            levelManager.TotalSpecialFishEaten();
+        }
     }
 
     public void TurnOffElectricity()
@@ -139,6 +144,8 @@ public class SimulateElectricity : MonoBehaviour
         if (coin)
         {
             mainPlayerAttack.UpdateCoins();
+            // Off, so the coin is counted once while it waits to be removed.
+            col.enabled = false;
             coin.transform.localScale -= new Vector3(0.1f, 0.1f, 0.1f);
             // The short delay lets the shrink show before the coin is removed.
             Destroy(coin.gameObject, 0.1f);

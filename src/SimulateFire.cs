@@ -44,7 +44,7 @@ public class SimulateFire : MonoBehaviour
 
         // Level manager
         levelManager = FindObjectOfType<LevelManager>();
-        // Start runs once per object, so these counters rise only on the first activation.
+        // Start runs once per object: it counts the first activation, TurnOnFire each later one.
         levelManager.TotalSpecialFishEaten();
 
         // Change scale of fire
@@ -125,6 +125,12 @@ public class SimulateFire : MonoBehaviour
     public void TurnOnFire()
     {
         fireImage.gameObject.SetActive(true);
+        // Start has counted the first activation; each later one is counted here.
+        if (levelManager)
+        {
+            levelManager.TotalSpecialFishEaten();
+            levelManager.TimesYouFire();
+        }
     }
 
     // Turn off fire from offset
@@ -155,6 +161,8 @@ public class SimulateFire : MonoBehaviour
         if (coin)
         {
             mainPlayerAttack.UpdateCoins();
+            // Off, so the coin is counted once while it waits to be removed.
+            col.enabled = false;
             coin.transform.localScale -= new Vector3(0.1f, 0.1f, 0.1f);
             // The short delay lets the shrink show before the coin is removed.
             Destroy(coin.gameObject, 0.1f);

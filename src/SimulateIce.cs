@@ -112,6 +112,12 @@ public class SimulateIce : MonoBehaviour
     public void TurnOnFire()
     {
         iceImage.gameObject.SetActive(true);
+        // Start has counted the first activation; each later one is counted here.
+        if (levelManager)
+        {
+            levelManager.TotalSpecialFishEaten();
+            levelManager.TimesYouIce();
+        }
     }
 
     public void TurnOffIce()
@@ -142,6 +148,8 @@ public class SimulateIce : MonoBehaviour
         if (coin)
         {
             mainPlayerAttack.UpdateCoins();
+            // Off, so the coin is counted once while it waits to be removed.
+            col.enabled = false;
             coin.transform.localScale -= new Vector3(0.1f, 0.1f, 0.1f);
             Destroy(coin.gameObject, 0.1f);
             coinAudio.Play();

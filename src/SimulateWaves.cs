@@ -110,6 +110,12 @@ public class SimulateWaves : MonoBehaviour
     public void TurnOnFire()
     {
         fireImage.gameObject.SetActive(true);
+        // Start has counted the first activation; each later one is counted here.
+        if (levelManager)
+        {
+            levelManager.TotalSpecialFishEaten();
+            levelManager.TimesYouWaves();
+        }
     }
 
     public void TurnOffWaves()

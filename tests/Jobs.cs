@@ -187,6 +187,18 @@ public class Jobs
     }
 
     [Fact]
+    public void ACoinThePlayerTookIsNotCountedAgainByTheFire()
+    {
+        Load();
+        Touch(scoreKeeper.spawnSpecialFishes.fish[0]);
+        Run(0.2f);
+        Touch(scoreKeeper.fishes[25]);
+        CrossPlatformInputManager.SetButtonDown("Jump");
+        Run(0.1f);
+        Assert.Equal(1, player.gameCoins);
+    }
+
+    [Fact]
     public void AFullWaveBarEndsTheWaveAndABreakWithCoinsLeadsToAFasterWave()
     {
         Load();
@@ -242,6 +254,7 @@ public class Jobs
         var sound = fire.GetComponent<AudioSource>();
         Assert.Same(fire.GetComponent<SimulateFire>().audioClip[1], sound.clip);
         Touch(scoreKeeper.fishes[25]);
+        Run(0.1f);
         Assert.Equal(1, player.gameCoins);
         EmptyBar(fire, GameObject.Find("FireTimer").GetComponent<Image>());
     }
@@ -256,6 +269,9 @@ public class Jobs
         Assert.Equal(x + 3 * -6, fish.transform.position.x);
         Assert.Equal(Color.blue, fish.GetComponent<Renderer>().material.color);
         Assert.True(player.gameObject.activeSelf);
+        Touch(scoreKeeper.fishes[25]);
+        Run(0.1f);
+        Assert.Equal(1, player.gameCoins);
         EmptyBar(ice, GameObject.Find("IceTimer").GetComponent<Image>());
     }
 
@@ -266,6 +282,9 @@ public class Jobs
         var fish = Touch(scoreKeeper.fishes[24]);
         Assert.Equal(Color.green, fish.GetComponent<Renderer>().material.color);
         Assert.True(player.gameObject.activeSelf);
+        Touch(scoreKeeper.fishes[25]);
+        Run(0.1f);
+        Assert.Equal(1, player.gameCoins);
         EmptyBar(electricity, GameObject.Find("ElectricityTimer").GetComponent<Image>());
     }
 
