@@ -9,7 +9,7 @@ using UnityEngine.Advertisements;
 /// </summary>
 public class MainPlayerAttack : MonoBehaviour {
 
-	private static readonly int anim_Attaxk = Animator.StringToHash ("Attack");
+	private static readonly int anim_Attack = Animator.StringToHash ("Attack");
 
 	public Text coinsText;
 
@@ -236,11 +236,11 @@ public class MainPlayerAttack : MonoBehaviour {
 	private void OnTriggerEnter(Collider col)
 	{		
 		EnemyAttack enemyAttack = col.gameObject.GetComponent<EnemyAttack>();
-		Rotator myRotator = col.gameObject.GetComponent<Rotator>();
-		SpecialEnemyFire specialFish = col.gameObject.GetComponent<SpecialEnemyFire>();
+		Rotator coin = col.gameObject.GetComponent<Rotator>();
+		SpecialEnemyFire specialFire = col.gameObject.GetComponent<SpecialEnemyFire>();
 		SpecialEnemyIce specialIce = col.gameObject.GetComponent<SpecialEnemyIce>();
 		SpecialEnemyWaves specialWaves = col.gameObject.GetComponent<SpecialEnemyWaves>();
-		SpecialEnemyElectricity specialEletricity = col.gameObject.GetComponent<SpecialEnemyElectricity>();
+		SpecialEnemyElectricity specialElectricity = col.gameObject.GetComponent<SpecialEnemyElectricity>();
 
 		if (enemyAttack)
 		{
@@ -254,7 +254,7 @@ public class MainPlayerAttack : MonoBehaviour {
 				enemyAttack.transform.localScale -= new Vector3(enemyAttack.transform.localScale.x * 0.7f, 
 					enemyAttack.transform.localScale.y * 0.7f, enemyAttack.transform.localScale.z * 0.7f);
 				
-                anim.SetTrigger(anim_Attaxk);
+                anim.SetTrigger(anim_Attack);
 
 				audioSource.Play();
 
@@ -358,17 +358,17 @@ public class MainPlayerAttack : MonoBehaviour {
 			}
 		}
 
-		if(specialFish)
+		if(specialFire)
 		{
 			disableSpecialFish = true;
 			healthImage.fillAmount += 0.5f;
 			size += 4 * equalizerSize;
-            anim.SetTrigger(anim_Attaxk);
+            anim.SetTrigger(anim_Attack);
 			audioSource.Play();
-			specialFish.Die();	
+			specialFire.Die();	
 
 			pointsFadeIn.gameObject.SetActive(true);
-			pointsFadeInText.text = 100.ToString();
+			pointsFadeInText.text = "100";
 			pointsFadeIn.transform.position = transform.position + offset;
 
 			// Only the first special fish starts an effect. Nothing in this class sets
@@ -385,13 +385,13 @@ public class MainPlayerAttack : MonoBehaviour {
 		{
 			disableSpecialFish = true;
 			size += 4 * equalizerSize;
-			anim.SetTrigger(anim_Attaxk);
+			anim.SetTrigger(anim_Attack);
 			healthImage.fillAmount += 0.5f;
 			audioSource.Play();
 			specialIce.Die();
 
 			pointsFadeIn.gameObject.SetActive(true);
-			pointsFadeInText.text = 100.ToString();
+			pointsFadeInText.text = "100";
 			pointsFadeIn.transform.position = transform.position + offset;
 
 			if (isSpecialActive == false)
@@ -402,17 +402,17 @@ public class MainPlayerAttack : MonoBehaviour {
 			}
 		}
 
-		if (specialEletricity)
+		if (specialElectricity)
 		{
 			disableSpecialFish = true;
 			size += 4 * equalizerSize;
-			anim.SetTrigger(anim_Attaxk);
+			anim.SetTrigger(anim_Attack);
 			healthImage.fillAmount += 0.5f;
 			audioSource.Play();
-			specialEletricity.Die();
+			specialElectricity.Die();
 
 			pointsFadeIn.gameObject.SetActive(true);
-			pointsFadeInText.text = 100.ToString();
+			pointsFadeInText.text = "100";
 			pointsFadeIn.transform.position = transform.position + offset;
 
 			if (isSpecialActive == false)
@@ -427,13 +427,13 @@ public class MainPlayerAttack : MonoBehaviour {
 		{
 			disableSpecialFish = true;
 			size += 4 * equalizerSize;
-			anim.SetTrigger(anim_Attaxk);
+			anim.SetTrigger(anim_Attack);
 			healthImage.fillAmount += 0.5f;
 			audioSource.Play();
 			specialWaves.Die();
 
 			pointsFadeIn.gameObject.SetActive(true);
-			pointsFadeInText.text = 100.ToString();
+			pointsFadeInText.text = "100";
 			pointsFadeIn.transform.position = transform.position + offset;
 
 			if (isSpecialActive == false)
@@ -445,14 +445,14 @@ public class MainPlayerAttack : MonoBehaviour {
 		}
 
 		// Any object carrying a Rotator counts as a coin pickup.
-		if (myRotator)
+		if (coin)
 		{
 			UpdateCoins();
 			// Off, so a power-up cannot count the coin again while it waits to be removed.
 			col.enabled = false;
 			GameObject particles = Instantiate(starParticles);
-			particles.transform.position = myRotator.transform.position + starOffset;
-			Destroy(myRotator.gameObject, 0.1f);
+			particles.transform.position = coin.transform.position + starOffset;
+			Destroy(coin.gameObject, 0.1f);
 			levelManager.TotalDiamonds();
 		}
 	}
@@ -482,17 +482,14 @@ public class MainPlayerAttack : MonoBehaviour {
 
 	public void CheckIfEatable()
 	{
-		fishIsEnabled = FindObjectOfType<FishIsEnabled>();
-		// fishesImage[fishies] must carry a FishIsEnabled component; the value found on the line
-		// before is overwritten.
-		GameObject fishCheck = fishesImage [fishies];
-		fishIsEnabled = fishCheck.gameObject.GetComponent<FishIsEnabled>();
+		// fishesImage[fishies] must carry a FishIsEnabled component.
+		fishIsEnabled = fishesImage [fishies].GetComponent<FishIsEnabled>();
 		fishIsEnabled.CheckToEat();
 	}
 
 	public void UpdateCoins()
 	{
-		anim.SetTrigger(anim_Attaxk);
+		anim.SetTrigger(anim_Attack);
 		gameCoins++;
 		coinsText.text = gameCoins.ToString();
 		levelManager.UpdateCoins();
