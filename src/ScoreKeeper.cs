@@ -64,10 +64,10 @@ public class ScoreKeeper : MonoBehaviour
     public Animator buttonAnim;
     public Text buttonText;
     /// <summary>
-    /// Fill rate per second of the wave bar: 1 / 0.415 is about 2.4 seconds of unpaused play to
-    /// fill it from 0.
+    /// Fill rate per second of the wave bar. It is added once per pass of the spawn loop, and a
+    /// pass waits spawnWait, so a wave lasts about 72 seconds at 60 frames a second.
     /// </summary>
-    float fillAmoundEquakizer = 0.415f;
+    float fillAmountEqualizer = 0.415f;
 
     public Image waveRiser;
 
@@ -98,12 +98,12 @@ public class ScoreKeeper : MonoBehaviour
         allowBite = true;
         // NextWave, Pause and UnPause index ground[0] and ground[1], so the scene must hold at
         // least two MiddleGroundPrimary objects.
-        ground = (MiddleGroundPrimary[])GameObject.FindObjectsOfType(typeof(MiddleGroundPrimary));
+        ground = FindObjectsOfType<MiddleGroundPrimary>();
         mainPlayerAttack = FindObjectOfType<MainPlayerAttack>();
         levelManager = FindObjectOfType<LevelManager>();
         otherTime = false;
         waveText.text = wave.ToString();
-        scoreText.text = ("Pts " + score).ToString();
+        scoreText.text = "Pts " + score;
         buttonText.text = "Wave " + wave;
         gameOver = false;
         time = true;
@@ -122,7 +122,7 @@ public class ScoreKeeper : MonoBehaviour
         score += points;
         levelManager.totalScore_ += points;
         levelManager.TotalScore();
-        scoreText.text = ("Pts " + score).ToString();
+        scoreText.text = "Pts " + score;
     }
 
     /// <summary>
@@ -136,7 +136,7 @@ public class ScoreKeeper : MonoBehaviour
             {
                 // Scaled by deltaTime, so a pass that never yields would spin within one frame;
                 // the spawn branches below supply the waits.
-                waveRiser.fillAmount += fillAmoundEquakizer * Time.deltaTime;
+                waveRiser.fillAmount += fillAmountEqualizer * Time.deltaTime;
             }
             // When wave complete, change color to white
             if (waveRiser.fillAmount == 1)
@@ -239,7 +239,7 @@ public class ScoreKeeper : MonoBehaviour
         winScore.text = score.ToString();
         winDiamonds.text = mainPlayerAttack.gameCoins.ToString();
         winWaves.text = wave.ToString();
-        // Integer division: a size of 700 shows 100%, and 699 shows 99%.
+        // Rounded to the nearest percent: a size of 700 shows 100%, and 696 shows 99%.
         winPercentage.text = (Mathf.RoundToInt(mainPlayerAttack.size / 7)).ToString() + "%";
 
         levelManager.HighestScoreInGame(highestScoreImage);
@@ -317,7 +317,7 @@ public class ScoreKeeper : MonoBehaviour
         mainPlayerAttack.PauseMainMusic();
         // Set UI to active
         PauseUI.SetActive(true);
-        // Editm boo'l
+        // Set bool
         buttonAnim.SetBool("Pause", true);
         // Pause
         pause = true;

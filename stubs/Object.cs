@@ -46,15 +46,6 @@ namespace UnityEngine
         public static T FindObjectOfType<T>() where T : Component => FindObjectsOfType<T>().FirstOrDefault();
 
         public static T[] FindObjectsOfType<T>() where T : Component => Engine.Live().SelectMany(o => o.components.OfType<T>()).ToArray();
-
-        // The array is of the type asked for, so callers may cast it.
-        public static Object[] FindObjectsOfType(Type type)
-        {
-            var found = Engine.Live().SelectMany(o => o.components).Where(type.IsInstanceOfType).ToArray();
-            var array = (Object[])Array.CreateInstance(type, found.Length);
-            Array.Copy(found, array, found.Length);
-            return array;
-        }
     }
 
     public class GameObject : Object
