@@ -7,7 +7,7 @@ public class MovePlayer : MonoBehaviour {
 
     private LevelManager levelManager;
 
-    private SecondChance youWin;
+    private SecondChance secondChance;
 
     public float min = 40, max = 820;
 
@@ -20,18 +20,17 @@ public class MovePlayer : MonoBehaviour {
 	
 	private void Start()
     {
-        youWin = FindObjectOfType<SecondChance>();
+        secondChance = FindObjectOfType<SecondChance>();
         levelManager = FindObjectOfType<LevelManager>();
         rb = GetComponent<Rigidbody>();
     }
 
     private void Update()
     {
-        if(youWin.youWin == false)
+        if(secondChance.youWin == false)
 		{
 			v = CrossPlatformInputManager.GetAxis("Vertical");
-			Vector3 moveVeloc = new Vector3(0, v * (speed + levelManager.playerSpeed), 0);
-			rb.velocity = moveVeloc;
+			rb.velocity = new Vector3(0, v * (speed + levelManager.playerSpeed), 0);
 			// The tilt follows vertical velocity. Full input gives tilt plus playerTilt degrees;
 			// no input gives 0.
 			rb.rotation = Quaternion.Euler(rb.velocity.y / (speed + levelManager.playerSpeed) * (tilt + levelManager.playerTilt), 90, 0);
@@ -40,11 +39,10 @@ public class MovePlayer : MonoBehaviour {
 		
 		}
         
-		if(youWin.youWin == true)
+		if(secondChance.youWin == true)
 		{
 			v = CrossPlatformInputManager.GetAxis("Vertical");
-			Vector3 moveVeloc = new Vector3(0, 0, 0);
-			rb.velocity = moveVeloc;
+			rb.velocity = new Vector3(0, 0, 0);
 			rb.rotation = Quaternion.Euler(0, 90, 0);
 			// After a win, input is ignored and the fish drifts right by 4 units per frame.
 			transform.position += new Vector3 (youWinSpeedX, 0, 0);       

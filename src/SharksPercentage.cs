@@ -2,25 +2,25 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Shows the player's size as a percentage, size divided by 7 as an integer.
+/// Shows the player's size as a percentage, size divided by 7 and rounded.
 /// </summary>
 public class SharksPercentage : MonoBehaviour 
 {
 	Text sizeText;
-    MainPlayerAttack mainPlayerSize;
+    MainPlayerAttack mainPlayerAttack;
 
 	// Use this for initialization
 	void Start () 
 	{
-        mainPlayerSize = FindObjectOfType<MainPlayerAttack>();
+        mainPlayerAttack = FindObjectOfType<MainPlayerAttack>();
 		sizeText = GetComponent<Text>();
-        sizeText.text = "0%".ToString();
+        sizeText.text = "0%";
 	}
 		
 	// Finally set the size time
 	public void ShowSizePercentage()
 	{
-        // Integer division: size 350 gives 50%.
-        sizeText.text = (Mathf.RoundToInt(mainPlayerSize.size/7)).ToString() + "%";
+        // Rounded to the nearest percent: size 350 gives 50%.
+        sizeText.text = (Mathf.RoundToInt(mainPlayerAttack.size/7)).ToString() + "%";
 	}
 }
