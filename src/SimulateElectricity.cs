@@ -9,8 +9,8 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class SimulateElectricity : MonoBehaviour 
 {
-	private ParticleSystem partcleSystem;
-    private CapsuleCollider boxCollider;
+	private ParticleSystem particles;
+    private CapsuleCollider capCollider;
     private MainPlayerAttack mainPlayerAttack;
     private AudioSource audioSource;
 
@@ -28,13 +28,13 @@ public class SimulateElectricity : MonoBehaviour
     void Start()
     {
         // Particle System fire
-        partcleSystem = GetComponent<ParticleSystem>();
+        particles = GetComponent<ParticleSystem>();
         mainPlayerAttack = FindObjectOfType<MainPlayerAttack>();
         audioSource = GetComponent<AudioSource>();
-        partcleSystem.Stop();
+        particles.Stop();
         // Box Collider
-        boxCollider = GetComponent<CapsuleCollider>();
-        boxCollider.enabled = false;
+        capCollider = GetComponent<CapsuleCollider>();
+        capCollider.enabled = false;
 
         levelManager = FindObjectOfType<LevelManager>();
         // Start runs once per object: it counts the first activation, TurnOnFire each later one.
@@ -72,7 +72,7 @@ public class SimulateElectricity : MonoBehaviour
             mainPlayerAttack.disableSpecialFish = false;
 
             fireImage.gameObject.SetActive(false);
-            boxCollider.enabled = false;
+            capCollider.enabled = false;
             mainPlayerAttack.isSpecialActive = false;
             mainPlayerAttack.BackToIdle();
             gameObject.SetActive(false);
@@ -81,8 +81,8 @@ public class SimulateElectricity : MonoBehaviour
         if (CrossPlatformInputManager.GetButtonDown("Jump"))
         {
             mainPlayerAttack.SpecialAttack();
-            partcleSystem.Play();
-            boxCollider.enabled = true;
+            particles.Play();
+            capCollider.enabled = true;
 
             mainPlayerAttack.Box();
 
@@ -97,8 +97,8 @@ public class SimulateElectricity : MonoBehaviour
             if(mainPlayerAttack)
             {
                 mainPlayerAttack.BackToIdle();
-                partcleSystem.Stop();
-                boxCollider.enabled = false;
+                particles.Stop();
+                capCollider.enabled = false;
 
                 mainPlayerAttack.BoxNon();
 
@@ -121,8 +121,8 @@ public class SimulateElectricity : MonoBehaviour
     public void TurnOffElectricity()
     {
         mainPlayerAttack.BackToIdle();
-        partcleSystem.Stop();
-        boxCollider.enabled = false;
+        particles.Stop();
+        capCollider.enabled = false;
 
         mainPlayerAttack.BoxNon();
 

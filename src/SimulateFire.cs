@@ -9,7 +9,7 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class SimulateFire : MonoBehaviour
 {
-    private ParticleSystem partileSystem;
+    private ParticleSystem particles;
     private CapsuleCollider capCollider;
     private MainPlayerAttack mainPlayerAttack;
     // fire timer
@@ -32,10 +32,10 @@ public class SimulateFire : MonoBehaviour
     {
 
         // Particle System fire
-        partileSystem = GetComponent<ParticleSystem>();
+        particles = GetComponent<ParticleSystem>();
         mainPlayerAttack = FindObjectOfType<MainPlayerAttack>();
         audioSource = GetComponent<AudioSource>();
-        partileSystem.Stop();
+        particles.Stop();
         // Box Collider
         capCollider = GetComponent<CapsuleCollider>();
         capCollider.enabled = false;
@@ -90,7 +90,7 @@ public class SimulateFire : MonoBehaviour
            if (CrossPlatformInputManager.GetButtonDown("Jump")) 
            {
                mainPlayerAttack.SpecialAttack();
-               partileSystem.Play();
+               particles.Play();
                capCollider.enabled = true;
 
                mainPlayerAttack.Box();
@@ -107,7 +107,7 @@ public class SimulateFire : MonoBehaviour
                if (mainPlayerAttack)
                {
                    mainPlayerAttack.BackToIdle();
-                   partileSystem.Stop();
+                   particles.Stop();
                    capCollider.enabled = false;
 
                    mainPlayerAttack.BoxNon();
@@ -137,7 +137,7 @@ public class SimulateFire : MonoBehaviour
     public void TurnOffFire()
     {
         mainPlayerAttack.BackToIdle();
-        partileSystem.Stop();
+        particles.Stop();
         capCollider.enabled = false;
 
         mainPlayerAttack.BoxNon();

@@ -9,8 +9,8 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class SimulateIce : MonoBehaviour 
 {
-	private ParticleSystem partcleSystem;
-    private CapsuleCollider boxCollider;
+	private ParticleSystem particles;
+    private CapsuleCollider capCollider;
     private MainPlayerAttack mainPlayerAttack;
 
     // FireImage Object
@@ -32,13 +32,13 @@ public class SimulateIce : MonoBehaviour
         // Set before anything else so Update never moves the ice with a zero offset.
         offset = new Vector3(0, -7, -7);
         // Particle System fire
-        partcleSystem = GetComponent<ParticleSystem>();
+        particles = GetComponent<ParticleSystem>();
         mainPlayerAttack = FindObjectOfType<MainPlayerAttack>();
         audioSource = GetComponent<AudioSource>();
-        partcleSystem.Stop();
+        particles.Stop();
         // Box Collider
-        boxCollider = GetComponent<CapsuleCollider>();
-        boxCollider.enabled = false;
+        capCollider = GetComponent<CapsuleCollider>();
+        capCollider.enabled = false;
 
         // Level Manager
         levelManager = FindObjectOfType<LevelManager>();
@@ -74,7 +74,7 @@ public class SimulateIce : MonoBehaviour
             mainPlayerAttack.disableSpecialFish = false;
 
             iceImage.gameObject.SetActive(false);
-            boxCollider.enabled = false;
+            capCollider.enabled = false;
             mainPlayerAttack.isSpecialActive = false;
             mainPlayerAttack.BackToIdle();
             gameObject.SetActive(false);
@@ -83,8 +83,8 @@ public class SimulateIce : MonoBehaviour
         if (CrossPlatformInputManager.GetButtonDown("Jump"))
         {
             mainPlayerAttack.SpecialAttack();
-            partcleSystem.Play();
-            boxCollider.enabled = true;
+            particles.Play();
+            capCollider.enabled = true;
 
             mainPlayerAttack.Box();
 
@@ -98,8 +98,8 @@ public class SimulateIce : MonoBehaviour
             if (mainPlayerAttack)
             {
                 mainPlayerAttack.BackToIdle();
-                partcleSystem.Stop();
-                boxCollider.enabled = false;
+                particles.Stop();
+                capCollider.enabled = false;
 
                 mainPlayerAttack.BoxNon();
 
@@ -123,8 +123,8 @@ public class SimulateIce : MonoBehaviour
     public void TurnOffIce()
     {
         mainPlayerAttack.BackToIdle();
-        partcleSystem.Stop();
-        boxCollider.enabled = false;
+        particles.Stop();
+        capCollider.enabled = false;
 
         mainPlayerAttack.BoxNon();
 

@@ -9,8 +9,8 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class SimulateWaves : MonoBehaviour 
 {
-	private ParticleSystem partileSystem;
-    private CapsuleCollider boxCollider;
+	private ParticleSystem particles;
+    private CapsuleCollider capCollider;
     private MainPlayerAttack mainPlayerAttack;
     private ScoreKeeper scoreKeeper;
     // FireImage Object
@@ -30,12 +30,12 @@ public class SimulateWaves : MonoBehaviour
         // Offset forward and down from the player's pivot.
         offset = new Vector3(3, -3, 0);
         // Particle System fire
-        partileSystem = GetComponent<ParticleSystem>();
+        particles = GetComponent<ParticleSystem>();
         mainPlayerAttack = FindObjectOfType<MainPlayerAttack>();
-        partileSystem.Stop();
+        particles.Stop();
         // Box Collider
-        boxCollider = GetComponent<CapsuleCollider>();
-        boxCollider.enabled = false;
+        capCollider = GetComponent<CapsuleCollider>();
+        capCollider.enabled = false;
         audioSource = GetComponent<AudioSource>();
         scoreKeeper = FindObjectOfType<ScoreKeeper>();
        
@@ -72,7 +72,7 @@ public class SimulateWaves : MonoBehaviour
             mainPlayerAttack.disableSpecialFish = false;
 
             fireImage.gameObject.SetActive(false);
-            boxCollider.enabled = false;
+            capCollider.enabled = false;
             mainPlayerAttack.isSpecialActive = false;
             mainPlayerAttack.BackToIdle();
             gameObject.SetActive(false);
@@ -81,8 +81,8 @@ public class SimulateWaves : MonoBehaviour
         if (CrossPlatformInputManager.GetButtonDown("Jump"))
         {
             mainPlayerAttack.SpecialAttack();
-            partileSystem.Play();
-            boxCollider.enabled = true;
+            particles.Play();
+            capCollider.enabled = true;
 
             mainPlayerAttack.Box();
 
@@ -96,8 +96,8 @@ public class SimulateWaves : MonoBehaviour
             if (mainPlayerAttack)
             {
                 mainPlayerAttack.BackToIdle();
-                partileSystem.Stop();
-                boxCollider.enabled = false;
+                particles.Stop();
+                capCollider.enabled = false;
 
                 mainPlayerAttack.BoxNon();
                 mainPlayerAttack.BackToIdle();
@@ -121,8 +121,8 @@ public class SimulateWaves : MonoBehaviour
     public void TurnOffWaves()
     {
         mainPlayerAttack.BackToIdle();
-        partileSystem.Stop();
-        boxCollider.enabled = false;
+        particles.Stop();
+        capCollider.enabled = false;
 
         mainPlayerAttack.BoxNon();
 
@@ -136,7 +136,7 @@ public class SimulateWaves : MonoBehaviour
         Rotator coin = col.gameObject.GetComponent<Rotator>();
 
         // If enemy
-        if (enemyAttack && boxCollider.enabled)
+        if (enemyAttack && capCollider.enabled)
         {
             // Shrink per physics step is 0.04 per waves upgrade plus twice the enemy's equalizer;
             // at upgrade 10 and equalizer 0.5 that is 1.4 on each axis.
