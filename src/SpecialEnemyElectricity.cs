@@ -6,7 +6,7 @@ using UnityEngine;
 public class SpecialEnemyElectricity : MonoBehaviour 
 {
     ScoreKeeper scoreKeeper;
-    int size = 100;
+    int points = 100;
 
     float speed = 0.5f;
 
@@ -21,6 +21,6 @@ public class SpecialEnemyElectricity : MonoBehaviour
         // Delay lets the shrink show; the score is added now, so a second Die before destruction
         // would score twice.
         Destroy(gameObject, 0.1f);
-        scoreKeeper.UpdateScore(size);
+        scoreKeeper.UpdateScore(points);
     }
 }

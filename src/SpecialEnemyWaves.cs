@@ -4,7 +4,7 @@ public class SpecialEnemyWaves : MonoBehaviour
 {
     private ScoreKeeper scoreKeeper;
 
-    private int size = 100;
+    private int points = 100;
     private float speed = 0.5f;
 
     // Use this for initialization
@@ -24,6 +24,6 @@ public class SpecialEnemyWaves : MonoBehaviour
         // points are awarded immediately.
         transform.localScale -= new Vector3(5f * speed, 5f * speed, 5f * speed);
         Destroy(gameObject, 0.1f);
-        scoreKeeper.UpdateScore(size);
+        scoreKeeper.UpdateScore(points);
     }
 }
