@@ -21,7 +21,7 @@ public class LevelManager : MonoBehaviour
 	public float playerIncreaseSpecialFishTime;
 
 	// Running total of all points; ScoreKeeper adds to it, then TotalScore keeps it
-	public int totalScore_;
+	public int totalScore;
 
 	// Show an ad when the game is over
 	public bool adDemand;
@@ -35,12 +35,12 @@ public class LevelManager : MonoBehaviour
 		audioSource = GetComponent<AudioSource>();
 		scoreKeeper = FindObjectOfType<ScoreKeeper>();
 		mainPlayerAttack = FindObjectOfType<MainPlayerAttack>();
-		totalScore_ = PlayerPrefs.GetInt("TotalScore");
+		totalScore = PlayerPrefs.GetInt("TotalScore");
 	}
 
 	public void TotalScore()
 	{
-		PlayerPrefs.SetInt("TotalScore", totalScore_);
+		PlayerPrefs.SetInt("TotalScore", totalScore);
 	}
 
 	public void TotalFishEaten() { AddOne("TotalFishEaten"); }

@@ -120,7 +120,7 @@ public class ScoreKeeper : MonoBehaviour
     public void UpdateScore(int points)
     { 
         score += points;
-        levelManager.totalScore_ += points;
+        levelManager.totalScore += points;
         levelManager.TotalScore();
         scoreText.text = "Pts " + score;
     }

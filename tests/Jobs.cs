@@ -461,7 +461,7 @@ public class Jobs
         Assert.True(Pref("MostEatenFishInGame") >= 2);
         Assert.Equal(total + scoreKeeper.score, Pref("TotalScore"));
         Load();
-        Assert.Equal(total + 69 + 75, Object.FindObjectOfType<LevelManager>().totalScore_);
+        Assert.Equal(total + 69 + 75, Object.FindObjectOfType<LevelManager>().totalScore);
     }
 
     [Fact]
