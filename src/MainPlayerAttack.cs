@@ -39,7 +39,7 @@ public class MainPlayerAttack : MonoBehaviour {
 	public Image healthImage;
 
 	SimulateElectricity simulateElectricity;
-    static SimulateFire simulateFire;
+    SimulateFire simulateFire;
 	SimulateIce simulateIce;
 	SimulateWaves simulateWaves;
 	ScoreKeeper scoreKeeper;
