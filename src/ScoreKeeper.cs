@@ -64,8 +64,8 @@ public class ScoreKeeper : MonoBehaviour
     public Animator buttonAnim;
     public Text buttonText;
     /// <summary>
-    /// Fill rate per second of the wave bar. It is added once per pass of the spawn loop, and a
-    /// pass waits spawnWait, so a wave lasts about 72 seconds at 60 frames a second.
+    /// Wave bar fill, times one frame's deltaTime, added once per pass of the spawn loop; a pass
+    /// waits spawnWait, so a wave lasts about 72 seconds at 60 frames a second.
     /// </summary>
     float fillAmountEqualizer = 0.415f;
 
